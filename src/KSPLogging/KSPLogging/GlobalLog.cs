@@ -13,6 +13,8 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         static GlobalLog()
         {
+            fallbackLoggerType = typeof(KspLog);
+            logger = (ILogger)Activator.CreateInstance(fallbackLoggerType);
         }
 
         public static ILogger Logger
