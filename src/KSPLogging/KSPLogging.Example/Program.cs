@@ -1,7 +1,8 @@
 namespace KSP.Logging.Example
 {
     /// <summary>
-    /// What a game's code does with KSP.Logging: everything goes through GlobalLog, with no setup.
+    /// What a game's code does with KSP.Logging: everything goes through GlobalLog, with no logger
+    /// set up; only the enabled filters are written.
     /// </summary>
     public static class Program
     {
@@ -9,10 +10,12 @@ namespace KSP.Logging.Example
         {
             GlobalLog.EnableFilter(LogFilter.Physics);
             GlobalLog.EnableFilter(LogFilter.Flight);
+            GlobalLog.EnableFilter(LogFilter.Debug | LogFilter.General);
 
             GlobalLog.Log(LogFilter.Flight, "Vessel launched.");
             GlobalLog.WarnF(LogFilter.Physics, "Part {0} is {1} m below the terrain.", "Mk1 Pod", 2);
             GlobalLog.Error(LogFilter.Flight, "Vessel lost.");
+            GlobalLog.Log(LogFilter.Audio, "Audio is not enabled: this is not written.");
 
             GlobalLog.LogF("Physics enabled: {0}; Audio enabled: {1}",
                 GlobalLog.IsFilterEnabled(LogFilter.Physics), GlobalLog.IsFilterEnabled(LogFilter.Audio));

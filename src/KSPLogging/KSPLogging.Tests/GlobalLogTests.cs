@@ -6,8 +6,9 @@ namespace KSP.Logging.Tests
     public class GlobalLogTests
     {
         [Fact]
-        public void GlobalLog_WorksWithNoSetup_AndForwardsToTheLoggerGameCodeSets()
+        public void GlobalLog_WorksWithNoLoggerSet_AndForwardsToTheLoggerGameCodeSets()
         {
+            GlobalLog.EnableFilter(LogFilter.Debug | LogFilter.Physics | LogFilter.IO);
             var (output, error) = ConsoleCapture.Run(() =>
             {
                 GlobalLog.Log("hello");
@@ -16,8 +17,6 @@ namespace KSP.Logging.Tests
             });
             Assert.Equal(new[] { "Debug | hello", "Physics | 5 m" }, output);
             Assert.Equal(new[] { "IO | save failed" }, error);
-
-            GlobalLog.EnableFilter(LogFilter.Physics);
             Assert.True(GlobalLog.IsFilterEnabled(LogFilter.Physics));
 
             ILogger fallback = GlobalLog.Logger;

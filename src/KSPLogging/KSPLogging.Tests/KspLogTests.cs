@@ -8,24 +8,38 @@ namespace KSP.Logging.Tests
         private readonly UnityEngine.Object context = new UnityEngine.Object();
 
         [Fact]
-        public void Log_TagsEachMessageWithItsFilter_OnStandardOutput()
+        public void Log_TagsEachMessageWithItsFilter_OnStandardOutput_OnlyWhileTheFilterIsEnabled()
         {
+            log.EnableFilter(LogFilter.Physics | LogFilter.Debug | LogFilter.Audio);
             var (output, error) = ConsoleCapture.Run(() =>
             {
                 log.Log(LogFilter.Physics, "impact");
                 log.Log("plain", context);
                 log.LogF(LogFilter.Audio, context, "{0} dB", 3);
                 log.LogF("{0} parts", 12);
+
+                log.Log(LogFilter.UI, "never enabled");
+                log.DisableFilter(LogFilter.Physics);
+                log.Log(LogFilter.Physics, "disabled");
+                log.WarnF(LogFilter.Physics, "{0}", "disabled");
+                log.DisableAllFilters();
+                log.Log("all disabled");
+                log.Error(LogFilter.Audio, "all disabled", context);
             });
 
             // Messages in a row: each line holds nothing of the one before (Pool recycling).
-            Assert.Equal(new[] { "Physics | impact", "Debug | plain", "Audio | 3 dB", "Debug | 12 parts" }, output);
+            Assert.Equal(new[]
+            {
+                "Physics | impact", "Debug | plain", "Audio | 3 dB", "Debug | 12 parts",
+                LogFilterUtil.All + " | Disabled all logger filters."
+            }, output);
             Assert.Empty(error);
         }
 
         [Fact]
         public void Warn_TagsEachMessageWithItsFilter_OnStandardError()
         {
+            log.EnableFilter(LogFilter.Camera | LogFilter.Debug);
             var (output, error) = ConsoleCapture.Run(() =>
             {
                 log.Warn(LogFilter.Camera, "clipping", context);
@@ -39,6 +53,7 @@ namespace KSP.Logging.Tests
         [Fact]
         public void Error_TagsEachMessageWithItsFilter_OnStandardError()
         {
+            log.EnableFilter(LogFilter.Debug | LogFilter.IO);
             var (output, error) = ConsoleCapture.Run(() =>
             {
                 log.Error("lost");
@@ -89,6 +104,7 @@ namespace KSP.Logging.Tests
         [Fact]
         public void IsLoggingEnabled_WhenOff_NoCallWritesAnything()
         {
+            log.EnableAllFilters();
             log.IsLoggingEnabled = false;
             var (offOutput, offError) = ConsoleCapture.Run(() =>
             {

@@ -100,7 +100,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Log(LogFilter filter, object message)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.Log(PrependTag(filter, message));
@@ -113,7 +113,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Log(LogFilter filter, object message, UnityEngine.Object context)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.Log(PrependTag(filter, message), context);
@@ -147,7 +147,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LogF(LogFilter filter, string format, params object[] args)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogFormat(PrependTag(filter, format), args);
@@ -160,7 +160,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LogF(LogFilter filter, UnityEngine.Object context, string format, params object[] args)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogFormat(context, PrependTag(filter, format), args);
@@ -193,7 +193,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Warn(LogFilter filter, object message)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogWarning(PrependTag(filter, message));
@@ -206,7 +206,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Warn(LogFilter filter, object message, UnityEngine.Object context)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogWarning(PrependTag(filter, message), context);
@@ -239,7 +239,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WarnF(LogFilter filter, string format, params object[] args)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogWarningFormat(PrependTag(filter, format), args);
@@ -252,7 +252,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WarnF(LogFilter filter, UnityEngine.Object context, string format, params object[] args)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogWarningFormat(context, PrependTag(filter, format), args);
@@ -285,7 +285,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Error(LogFilter filter, object message)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogError(PrependTag(filter, message));
@@ -298,7 +298,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Error(LogFilter filter, object message, UnityEngine.Object context)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogError(PrependTag(filter, message), context);
@@ -331,7 +331,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ErrorF(LogFilter filter, string format, params object[] args)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogErrorFormat(PrependTag(filter, format), args);
@@ -344,7 +344,7 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ErrorF(LogFilter filter, UnityEngine.Object context, string format, params object[] args)
         {
-            if (IsLoggingEnabled == false)
+            if (IsLoggingEnabled == false || IsFilterEnabled(filter) == false)
                 return;
 
             Debug.LogErrorFormat(context, PrependTag(filter, format), args);
