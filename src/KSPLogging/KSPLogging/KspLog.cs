@@ -13,7 +13,7 @@ namespace KSP.Logging
     /// </summary>
     public class KspLog : ILogger
     {
-        private LogFilter logFilter;
+        private LogFilter activeFilters;
         private bool isLoggingEnabled = true;
 
         public LogFilter ActiveFilters
@@ -21,12 +21,12 @@ namespace KSP.Logging
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return logFilter;
+                return activeFilters;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                logFilter = value;
+                activeFilters = value;
             }
         }
 
