@@ -163,11 +163,9 @@ namespace KSP.Logging
         [MethodImpl(MethodImplOptions.NoInlining)]
         static LogFilterUtil()
         {
-            LogFilter[] values = (LogFilter[])Enum.GetValues(typeof(LogFilter));
-
             All = 0;
 
-            foreach (LogFilter logFilter in values)
+            foreach (LogFilter logFilter in Enum.GetValues(typeof(LogFilter)))
             {
                 All |= logFilter;
             }
